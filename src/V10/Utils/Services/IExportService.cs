@@ -1,0 +1,9 @@
+using IXSAVIO.Model.Model;
+
+namespace Utils.Services
+{
+    public interface IExportService
+    {
+        public byte[] ExportAllVisitsByDeelIDInRange(List<ELBEDEX_GetAllVisitsByDeelIDInRange_Result> data);
+    }
+}

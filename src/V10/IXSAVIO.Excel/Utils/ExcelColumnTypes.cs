@@ -1,0 +1,8 @@
+namespace IXSAVIO.Excel.Utils
+{
+    public enum ExcelColumnTypes
+    {
+        String,
+        Double
+    }
+}

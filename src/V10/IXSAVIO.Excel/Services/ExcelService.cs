@@ -25,12 +25,12 @@ namespace IXSAVIO.Excel.Services
                     WriteCell(sheet, rowIndex, column.ColumnIndex, column.ColumnTitle, ExcelColumnTypes.String, cellStyle);
                     sheet.SetColumnWidth(column.ColumnIndex, column.ColumnWidth);
                 }
-                foreach (var item in info.DataList ?? new List<T>())
+                foreach (var item in info.DataList)
                 {
                     rowIndex++;
                     foreach (var column in info.Columns)
                     {
-                        var value = typeof(T).GetProperty(column.ObjectPropertyName)?.GetValue(item);
+                        var value = typeof(T).GetProperty(column.ObjectPropertyName).GetValue(item);
                         WriteCell(sheet, rowIndex, column.ColumnIndex, value, column.ColumnType, cellStyle);
                     }
                 }
